@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PopupShop : Popup
+{
+	/// <summary>
+	/// The signature matches SnapScrollRectEvent, so it can be bound in the inspector.
+	/// </summary>
+	public void OnSnapItem(RectTransform rect)
+	{
+		var view = rect.GetComponent<ShopSkinView>();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A distinct type so PopupManager.GetPopup can find this popup.
+/// </summary>
+public class PopupTutorial : Popup
+{
+}
