@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.Unity;
 using UnityEngine.Networking;
 using System.Security.Cryptography;
 
@@ -7,7 +6,10 @@ public class LeaderboardManager : MonoBehaviour
 {
     public void AuthenticateToGameCenter()
     {
-      
+        Social.localUser.Authenticate((bool success) =>
+        {
+            Debug.Log("Authenticated: " + success);
+        });
     }
 
     /// <summary>
@@ -22,11 +24,14 @@ public class LeaderboardManager : MonoBehaviour
 
     private void ReportScore(long score, string leaderboardID)
     {
-        
+        Social.ReportScore(score, leaderboardID, (bool success) =>
+        {
+            Debug.Log("Reported score " + score + " to " + leaderboardID + ": " + success);
+        });
     }
 
     public void ShowLeaderboard()
     {
-       
+        Social.ShowLeaderboardUI();
     }
 }

@@ -65,6 +65,11 @@ public class MapManager : MonoBehaviour
         return new List<ObstacleData>(obstacleDataGenerator.Reset().data);
     }
 
+    List<ObstacleData> LoadCurrentData()
+    {
+        return new List<ObstacleData>(obstacleDataGenerator.GetCurrent().data);
+    }
+
     List<ObstacleData> LoadNextData()
     {
         return new List<ObstacleData>(obstacleDataGenerator.Next().data);
@@ -168,7 +173,9 @@ public class MapManager : MonoBehaviour
                 // The level goes up before the layout spawns, so listeners see the new number
                 // first.
                 Globals.instance.gamePlayData.IncreaseLevel();
-                var res = GenerateMap(first ? LoadDefaultData() : LoadNextData());
+                // A run's first layout is the generator's current level: the first one, unless SkipLevel
+                // moved it on.
+                var res = GenerateMap(first ? LoadCurrentData() : LoadNextData());
                 // Takes the last obstacle's y as the layout top, so list order in the asset
                 // matters; an empty layout throws here.
                 topOfMap = res[res.Count - 1].transform.position.y;

@@ -26,8 +26,8 @@ public class PlayerDataResult : MonoBehaviour
 		return false;
 	}
 	/// <summary>
-	/// An existing level's count only changes the in-memory entry; a first game over at a new level
-	/// adds an entry and writes the list to storage.
+	/// Counts the game over at its level, adding an entry at a new level, and writes the list to
+	/// storage.
 	/// </summary>
 	public void OnGameOver(int level)
 	{
@@ -36,6 +36,8 @@ public class PlayerDataResult : MonoBehaviour
 			if (gameOverData.level == level)
 			{
 				gameOverData.gameOverCount++;
+				DataStoreAge.SetData(dataKey, gameOverStaticstic);
+				DataStoreAge.SaveData();
 				return;
 			}
 		}
@@ -45,8 +47,8 @@ public class PlayerDataResult : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Sum of levels divided by sum of counts, rounded: level 4 (count 1) and level 6 (count 1)
-	/// give 10 / 2 = 5.
+	/// The mean level of all game overs, rounded: level 4 (count 3) and level 8 (count 1) give
+	/// 20 / 4 = 5.
 	/// </summary>
 	public int GetLevelPlay()
 	{
@@ -54,7 +56,7 @@ public class PlayerDataResult : MonoBehaviour
 		int gameOverLevelCnt = 0;
 		foreach (GameOverData gameOverData in gameOverStaticstic)
 		{
-			levelPlay += gameOverData.level;
+			levelPlay += gameOverData.level * gameOverData.gameOverCount;
 			gameOverLevelCnt += gameOverData.gameOverCount;
 		}
 		return Mathf.RoundToInt((float)levelPlay / (float)gameOverLevelCnt);

@@ -39,7 +39,7 @@ public class PopupManager : MonoBehaviour
 
     private void OpenPopupReview()
     {
-        if (!Globals.instance.gamePlayData.FirstOpenGame & !Globals.instance.gamePlayData.Rated)
+        if (!Globals.instance.gamePlayData.FirstOpenGame & !Globals.instance.gamePlayData.Rated & !Globals.instance.gamePlayData.dontShowReviewAgain)
         {
             GetPopup<PopupReview>().Open();
         }

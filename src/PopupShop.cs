@@ -8,5 +8,10 @@ public class PopupShop : Popup
 	public void OnSnapItem(RectTransform rect)
 	{
 		var view = rect.GetComponent<ShopSkinView>();
+		// A locked skin is only shown; the current skin stays.
+		if (view.GetData().cost.Unlocked)
+		{
+			Globals.instance.shopManager.SetSkin(view.GetData());
+		}
 	}
 }

@@ -40,7 +40,7 @@ public class SocialConfig : ScriptableObject {
         if (gameMode == GameMode.CaveMode) {
             return leaderboardCaveId;
         }
-        if (gameMode == GameMode.NormalMode) {
+        if (gameMode == GameMode.Normal) {
             return leaderboardNormaId;
         }
         // Any mode other than CaveMode falls back to the normal leaderboard, so a new GameMode

@@ -1,0 +1,278 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>One test a job, run through the scene as a user's commands run it.</summary>
+public class JobTests : GameTest
+{
+    [Fact]
+    public void FirstStartOpensTutorialLaterStartReviewNoneAfterDontAskAgain()
+    {
+        Start();
+        Assert.True(IsOpen<PopupMenu>() && IsOpen<PopupTutorial>());
+        Assert.False(IsOpen<PopupReview>());
+
+        Start();
+        Assert.False(IsOpen<PopupTutorial>());
+        Assert.True(IsOpen<PopupReview>());
+        Run("press PopupReview.DontAskAgain");
+
+        Start();
+        Assert.False(IsOpen<PopupReview>());
+    }
+
+    [Fact]
+    public void NormalRunSpawnsALayoutRaisesScoreAndLevelAndShowsANotice()
+    {
+        Start();
+        Run("press PopupMenu.Play", "frames 99");
+        Assert.Equal("09", Score);
+        Assert.Equal("00/10", Level);
+        Assert.Equal(0, Map.childCount);
+
+        Run("frames 2");
+        Assert.Equal("01/10", Level);
+        Assert.Equal(2, Map.childCount);
+        var y = Map.GetChild(0).position.y;
+        var notice = (LevelNoticeView)Object.FindObjectOfType(typeof(LevelNoticeView), false);
+        Assert.Equal("1", notice.GetComponent<Text>().text);
+
+        Run("frames 50");
+        Assert.Equal("15", Score);
+        Assert.True(Map.GetChild(0).position.y < y);
+    }
+
+    [Fact]
+    public void RunsReportToTheirOwnBoardsAndTheLeaderboardButtonShowsThem()
+    {
+        Start();
+        PlayToGameOver(30);
+        Vungle.noFill = true;
+        Run("press PopupGameOver.CaveMode", "frames 70", "hit", "press PopupGameOver.LeaderBoard");
+
+        Assert.Matches(@"leaderboard_normal: [\d, ]*\b3\b", output.ToString());
+        Assert.Matches(@"leaderboard_cave: [\d, ]*\b7\b", output.ToString());
+    }
+
+    [Fact]
+    public void ObstacleEventsMoveTheirObstacles()
+    {
+        Start();
+        Assert.Equal(new Vector2(0, -2), Spawn("Block", 0, 6).Rb2D.velocity);
+        var slow = Spawn("Slow", 1, 5.05f);
+        Assert.Equal(new Vector2(0, -1), slow.Rb2D.velocity);
+        var drifter = Spawn("Drifter", 3.2f, 0);
+        Assert.Equal(new Vector2(1.5f, -2), drifter.Rb2D.velocity);
+        var fallerHigh = Spawn("Faller", -1, 6);
+        var fallerLow = Spawn("Faller", 1, -3.5f);
+        var bumper = Spawn("Bumper", 0, 3);
+        var launcher = Spawn("Launcher", -2, 3.05f);
+        var thrower = Spawn("Thrower", 2, 2.05f);
+        var randomLauncher = Spawn("RandomLauncher", 0, -4);
+        var rocket = Spawn("Rocket", 0, -1.97f);
+        Assert.Equal(0, slow.Rb2D.gravityScale);
+        bumper.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
+
+        Run("frames 3");
+        Assert.Equal(1, slow.Rb2D.gravityScale);
+        Assert.True(drifter.transform.position.x < -2.8f);
+        Assert.Equal(0, fallerHigh.Rb2D.gravityScale);
+        Assert.Equal(1, fallerLow.Rb2D.gravityScale);
+        Assert.Equal(1, bumper.Rb2D.gravityScale);
+        Assert.Equal(1, launcher.Rb2D.gravityScale);
+        Assert.True(launcher.Rb2D.velocity.y < -3 && launcher.Rb2D.velocity.x > 0.5f);
+        Assert.Equal(-2, thrower.Rb2D.velocity.x, 3);
+        Assert.Equal(1, randomLauncher.Rb2D.gravityScale);
+        Assert.True(randomLauncher.Rb2D.angularVelocity >= 100);
+        Assert.True(rocket.Rb2D.velocity.y > 0);
+
+        Run("frames 200");
+        Assert.False(rocket.gameObject.activeInHierarchy);
+        var bullets = 0;
+        for (int i = 0; i < Map.childCount; i++)
+        {
+            bullets += Map.GetChild(i).name == "Bullet(Clone)" ? 1 : 0;
+        }
+        Assert.Equal(10, bullets);
+    }
+
+    [Fact]
+    public void KeeperDraggedOntoAHangingObstacleMakesItFall()
+    {
+        Start();
+        var hanger = Spawn("Hanger", 0, 2.5f);
+        Run("drag 540 1440", "frames 1");
+        Assert.Equal(new Vector3(0, 2.5f, 0), Globals.instance.keeper.transform.position);
+        Assert.Equal(RigidbodyType2D.Kinematic, hanger.Rb2D.bodyType);
+
+        Run("touch 0", "frames 10");
+        Assert.Equal(RigidbodyType2D.Dynamic, hanger.Rb2D.bodyType);
+        Assert.True(hanger.Rb2D.velocity.y < -2.5f);
+    }
+
+    [Fact]
+    public void HitExplodesStopsTheRunRecordsItAndOffersOneSecondChanceWhenAVideoIsReady()
+    {
+        Start();
+        PlayToGameOver(120);
+        Assert.False(Globals.instance.mainCharacter.m_animate.gameObject.activeSelf);
+        Assert.True(Globals.instance.characterExplosion.gameObject.activeSelf);
+        Assert.True(IsOpen<PopupGameOver>());
+        Assert.False(IsOpen<PopupGamePlay>() || IsOpen<PopupSecondChance>());
+        Assert.Equal(1, Globals.instance.gamePlayData.GameOverCount);
+        Assert.Equal(1, Globals.instance.playerDataResult.GetLevelPlay());
+        Assert.Contains("Reported score 12 to leaderboard_normal", output.ToString());
+        Assert.Contains("[Handheld] vibrate", output.ToString());
+        Run("frames 50");
+        Assert.Equal("12", Score);
+
+        Run("press PopupGameOver.Play", "frames 160", "hit");
+        Assert.True(IsOpen<PopupSecondChance>());
+        Assert.False(IsOpen<PopupGameOver>());
+        Run("press PopupSecondChance.Continue", "frames 10", "hit");
+        Assert.True(IsOpen<PopupGameOver>());
+        Assert.False(IsOpen<PopupSecondChance>());
+    }
+
+    [Fact]
+    public void SecondChanceResumesAfterAWatchedVideoElseOpensGameOver()
+    {
+        Start();
+        Run("press PopupMenu.Play", "frames 160", "hit", "press PopupSecondChance.Continue");
+        Assert.True(IsOpen<PopupGamePlay>());
+        Assert.True(Globals.instance.mainCharacter.m_animate.gameObject.activeSelf);
+        Assert.Equal(0, Map.childCount);
+        Run("frames 20");
+        Assert.Equal("18", Score);
+
+        Run("press PopupGameOver.Play", "frames 160", "hit");
+        Vungle.skipVideo = true;
+        Run("press PopupSecondChance.Continue");
+        Assert.True(IsOpen<PopupGameOver>());
+        Assert.False(IsOpen<PopupGamePlay>());
+
+        Vungle.skipVideo = false;
+        Run("press PopupGameOver.Play", "frames 160", "hit", "press PopupSecondChance.OnEndCountDown");
+        Assert.True(IsOpen<PopupGameOver>());
+        Assert.False(IsOpen<PopupSecondChance>());
+    }
+
+    [Fact]
+    public void GameOverPlayClearsTheMapAndPlayAtSpecialLevelStartsAtTheSuggestedLevel()
+    {
+        DataStoreAge.SetData("GameOverData", new List<GameOverData> { new GameOverData(3, 2) });
+        Start();
+        PlayToGameOver(120);
+        Assert.Equal(2, Map.childCount);
+        Run("press PopupGameOver.Play");
+        Assert.Equal(0, Map.childCount);
+        Assert.Equal("00", Score);
+        Assert.True(IsOpen<PopupGamePlay>());
+
+        Vungle.noFill = true;
+        Run("frames 50", "hit", "press PopupGameOver.PlayAtSpecialLevel");
+        Assert.Equal("02/10", Level);
+        Assert.False(IsOpen<PopupGameOver>());
+        Run("frames 101");
+        Assert.Equal("03/10", Level);
+    }
+
+    [Fact]
+    public void ShopDrawsLockedSkinsBlackAndASnapSelectsOnlyUnlockedSkins()
+    {
+        PlayerPrefs.SetInt("GameOverCount", 1);
+        Start();
+        Run("press PopupMenu.Shop", "frames 60");
+        var content = Find<ListSkinContent>().transform;
+        var colors = new List<Color>();
+        for (int i = 0; i < content.childCount; i++)
+        {
+            colors.Add(content.GetChild(i).GetComponent<Image>().color);
+        }
+        Assert.Equal(new[] { Color.white, Color.white, Color.black, Color.black }, colors);
+
+        Run("swipe -12", "frames 60");
+        Assert.Equal("Ruby", Globals.instance.shopManager.CurrentSkin.Id);
+        Assert.Equal("Ruby", Find<MainCharacterSkinView>().GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("Unlocked", Find<ShopDetailView>().GetComponent<Text>().text);
+
+        Run("swipe -12", "frames 60");
+        Assert.Equal("Ruby", Globals.instance.shopManager.CurrentSkin.Id);
+        Assert.Equal("Play 2 more games to unlock", Find<ShopDetailView>().GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void SkinUnlockedByAGameOverSlidesItsNoticeIn()
+    {
+        Start();
+        var notice = Find<SkinUnlockNoticeView>().GetComponent<RectTransform>();
+        PlayToGameOver(20);
+        Run("frames 100");
+        Assert.Equal(-100, notice.anchoredPosition.y, 0);
+        Run("frames 350");
+        Assert.Equal(200, notice.anchoredPosition.y, 0);
+    }
+
+    [Fact]
+    public async Task RemoteSkinConfigIsReadFromTheURLAndFallsBackWhenTheRequestFails()
+    {
+        var listener = new HttpListener();
+        var prefix = "http://127.0.0.1:" + (20000 + System.Environment.ProcessId % 20000) + "/";
+        listener.Prefixes.Add(prefix);
+        listener.Start();
+        var serve = Task.Run(() =>
+        {
+            var context = listener.GetContext();
+            var body = System.Text.Encoding.UTF8.GetBytes("{\"link_unlock\":\"https://example.com/special\",\"enable\":1}");
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+        });
+        Start(prefix + "config.json");
+        await serve;
+        listener.Stop();
+        Run("frames 1", "press PopupOpenSpecialLink.Open", "press PopupOpenSpecialLink.ClickOpenLink");
+        Assert.Equal(1, Globals.instance.shopManager.GetRemoteConfig().enable);
+        Assert.Contains("open URL: https://example.com/special", output.ToString());
+        Assert.True(Globals.instance.gamePlayData.ClickedShopRemoteLink);
+
+        Start(prefix + "config.json");
+        Run("frames 1");
+        Assert.Equal(0, Globals.instance.shopManager.GetRemoteConfig().enable);
+        Assert.Equal("", Globals.instance.shopManager.GetRemoteConfig().link_unlock);
+    }
+
+    [Fact]
+    public void ReviewAndFacebookPopupsSetTheirFlagsAndOpenTheirLinks()
+    {
+        Start();
+        Run("press PopupReview.Open", "press PopupReview.Review", "press PopupFacebook.Open", "press PopupFacebook.Like");
+        Assert.True(Globals.instance.gamePlayData.Rated && Globals.instance.gamePlayData.LikeFacebook);
+        Assert.False(IsOpen<PopupReview>() || IsOpen<PopupFacebook>());
+        Assert.Contains("open URL: https://example.com/app/android", output.ToString());
+        Assert.Contains("open URL: https://example.com/facebook", output.ToString());
+    }
+
+    [Fact]
+    public void BannerHidesDuringPlayInterstitialsFollowTheirRatiosAndNoAdsStopsThem()
+    {
+        PlayerPrefs.SetInt("GameOverCount", 3);
+        Start();
+        Run("frames 160");
+        PlayToGameOver(10);
+        var ads = output.ToString();
+        Assert.True(ads.IndexOf("banner admob-banner-placeholder hidden") < ads.IndexOf("banner admob-banner-placeholder shown"));
+        Assert.Contains("[AdMob] interstitial", ads);
+        Assert.Contains("[Chartboost] interstitial", ads);
+        Assert.DoesNotContain("[Vungle] interstitial", ads);
+
+        Find<PopupGameOver>().BuyNoAdsComplete();
+        output.GetStringBuilder().Clear();
+        PlayToGameOver(10);
+        Run("press PopupGameOver.Play", "frames 10", "hit");
+        Assert.DoesNotContain("interstitial", output.ToString());
+        Assert.DoesNotContain("shown", output.ToString());
+    }
+}
