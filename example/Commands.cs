@@ -109,6 +109,17 @@ public static class Commands
             string.Join(", ", popups), Find<ScoreGameView>().GetComponent<Text>().text, Find<LevelGameView>().GetComponent<Text>().text,
             Globals.instance.shopManager.CurrentSkin.Id, Time.timeScale, Globals.instance.mainCharacter.m_animate.gameObject.activeSelf ? "shown" : "exploded",
             (Vector2)Globals.instance.keeper.transform.position, string.Join(" ", obstacles));
+        var notices = new List<string>();
+        var levelNotice = Find<LevelNotice>().transform;
+        for (int i = 0; i < levelNotice.childCount; i++)
+        {
+            if (levelNotice.GetChild(i).gameObject.activeSelf)
+            {
+                notices.Add(levelNotice.GetChild(i).GetComponent<Text>().text + " at y " + levelNotice.GetChild(i).position.y.ToString("0.00"));
+            }
+        }
+        state += string.Format("\nnotices: level {0} | skin unlock at y {1}", string.Join(", ", notices),
+            Find<SkinUnlockNoticeView>().GetComponent<RectTransform>().anchoredPosition.y.ToString("0"));
         if (Globals.instance.popupManager.GetPopup<PopupShop>().IsOpening)
         {
             var skins = new List<string>();

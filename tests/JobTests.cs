@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -120,6 +122,8 @@ public class JobTests : GameTest
         PlayToGameOver(120);
         Assert.False(Globals.instance.mainCharacter.m_animate.gameObject.activeSelf);
         Assert.True(Globals.instance.characterExplosion.gameObject.activeSelf);
+        // The flash is the only active Image while the shop is closed.
+        Assert.NotNull(Object.FindObjectOfType(typeof(Image), false));
         Assert.True(IsOpen<PopupGameOver>());
         Assert.False(IsOpen<PopupGamePlay>() || IsOpen<PopupSecondChance>());
         Assert.Equal(1, Globals.instance.gamePlayData.GameOverCount);
@@ -128,6 +132,7 @@ public class JobTests : GameTest
         Assert.Contains("[Handheld] vibrate", output.ToString());
         Run("frames 50");
         Assert.Equal("12", Score);
+        Assert.Null(Object.FindObjectOfType(typeof(Image), false));
 
         Run("press PopupGameOver.Play", "frames 160", "hit");
         Assert.True(IsOpen<PopupSecondChance>());
@@ -166,6 +171,7 @@ public class JobTests : GameTest
         DataStoreAge.SetData("GameOverData", new List<GameOverData> { new GameOverData(3, 2) });
         Start();
         PlayToGameOver(120);
+        var firstLayout = Map.GetChild(0).name;
         Assert.Equal(2, Map.childCount);
         Run("press PopupGameOver.Play");
         Assert.Equal(0, Map.childCount);
@@ -178,6 +184,7 @@ public class JobTests : GameTest
         Assert.False(IsOpen<PopupGameOver>());
         Run("frames 101");
         Assert.Equal("03/10", Level);
+        Assert.NotEqual(firstLayout, Map.GetChild(0).name);
     }
 
     [Fact]
@@ -258,21 +265,24 @@ public class JobTests : GameTest
     [Fact]
     public void BannerHidesDuringPlayInterstitialsFollowTheirRatiosAndNoAdsStopsThem()
     {
-        PlayerPrefs.SetInt("GameOverCount", 3);
+        PlayerPrefs.SetInt("GameOverCount", 2);
         Start();
-        Run("frames 160");
-        PlayToGameOver(10);
-        var ads = output.ToString();
-        Assert.True(ads.IndexOf("banner admob-banner-placeholder hidden") < ads.IndexOf("banner admob-banner-placeholder shown"));
-        Assert.Contains("[AdMob] interstitial", ads);
-        Assert.Contains("[Chartboost] interstitial", ads);
-        Assert.DoesNotContain("[Vungle] interstitial", ads);
-
-        Find<PopupGameOver>().BuyNoAdsComplete();
-        output.GetStringBuilder().Clear();
-        PlayToGameOver(10);
-        Run("press PopupGameOver.Play", "frames 10", "hit");
-        Assert.DoesNotContain("interstitial", output.ToString());
-        Assert.DoesNotContain("shown", output.ToString());
+        Run("frames 160", "press PopupMenu.Play");
+        Assert.Contains("banner admob-banner-placeholder hidden", output.ToString());
+        var shown = new List<string>();
+        for (int i = 0; i < 4; i++)
+        {
+            if (i == 3)
+            {
+                Find<PopupGameOver>().BuyNoAdsComplete();
+            }
+            output.GetStringBuilder().Clear();
+            Run("frames 10", "hit", "press PopupSecondChance.Continue", "frames 10", "hit");
+            var ads = Regex.Matches(output.ToString(), @"\[(\w+)\] interstitial").Select(match => match.Groups[1].Value);
+            var banner = output.ToString().Contains("banner admob-banner-placeholder shown") ? "banner" : "";
+            shown.Add(string.Join(" ", ads.Append(banner)));
+            Run("press PopupGameOver.Play");
+        }
+        Assert.Equal(new[] { "Chartboost AdMob banner", "Vungle AdMob banner", "Chartboost AdMob banner", "" }, shown);
     }
 }
