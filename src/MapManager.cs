@@ -65,11 +65,6 @@ public class MapManager : MonoBehaviour
         return new List<ObstacleData>(obstacleDataGenerator.Reset().data);
     }
 
-    List<ObstacleData> LoadCurrentData()
-    {
-        return new List<ObstacleData>(obstacleDataGenerator.GetCurrent().data);
-    }
-
     List<ObstacleData> LoadNextData()
     {
         return new List<ObstacleData>(obstacleDataGenerator.Next().data);
@@ -173,9 +168,8 @@ public class MapManager : MonoBehaviour
                 // The level goes up before the layout spawns, so listeners see the new number
                 // first.
                 Globals.instance.gamePlayData.IncreaseLevel();
-                // A run's first layout is the generator's current level: the first one, unless SkipLevel
-                // moved it on.
-                var res = GenerateMap(first ? LoadCurrentData() : LoadNextData());
+                // A run's first layout is the generator's current level, where SkipLevel may have moved it.
+                var res = GenerateMap(first ? new List<ObstacleData>(obstacleDataGenerator.GetCurrent().data) : LoadNextData());
                 // Takes the last obstacle's y as the layout top, so list order in the asset
                 // matters; an empty layout throws here.
                 topOfMap = res[res.Count - 1].transform.position.y;

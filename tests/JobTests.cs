@@ -51,12 +51,13 @@ public class JobTests : GameTest
     public void RunsReportToTheirOwnBoardsAndTheLeaderboardButtonShowsThem()
     {
         Start();
-        PlayToGameOver(30);
+        PlayToGameOver(40);
         Vungle.noFill = true;
-        Run("press PopupGameOver.CaveMode", "frames 70", "hit", "press PopupGameOver.LeaderBoard");
+        Run("press PopupGameOver.CaveMode", "frames 90", "hit", "press PopupGameOver.LeaderBoard");
 
-        Assert.Matches(@"leaderboard_normal: [\d, ]*\b3\b", output.ToString());
-        Assert.Matches(@"leaderboard_cave: [\d, ]*\b7\b", output.ToString());
+        Assert.Matches(@"leaderboard_normal: [\d, ]*\b4\b", output.ToString());
+        Assert.Matches(@"leaderboard_cave: [\d, ]*\b9\b", output.ToString());
+        Assert.DoesNotMatch(@"leaderboard_normal: [\d, ]*\b9\b", output.ToString());
     }
 
     [Fact]
