@@ -24,7 +24,6 @@ public abstract class GameTest : IDisposable
         Vungle.noFill = Vungle.skipVideo = InterstitialAd.noFill = Chartboost.noFill = false;
         Vungle.onAdFinishedEvent = null;
         Input.mouseHeld = false;
-        UnityEngine.Random.InitState(1);
         Console.SetOut(output);
     }
 

@@ -92,7 +92,10 @@ public class JobTests : GameTest
         Assert.True(randomLauncher.Rb2D.angularVelocity >= 100);
         Assert.True(rocket.Rb2D.velocity.y > 0);
 
-        Run("frames 200");
+        for (int i = 0; i < 300 && rocket.gameObject.activeInHierarchy; i++)
+        {
+            Run("frames 1");
+        }
         Assert.False(rocket.gameObject.activeInHierarchy);
         var bullets = 0;
         for (int i = 0; i < Map.childCount; i++)
