@@ -15,12 +15,16 @@ public class AdmobComponent
 		bannerView = new BannerView(bannerId, AdSize.Banner, AdPosition.Bottom);
 		interstitialAd = new InterstitialAd(interstitialId);
 		AdRequest request = new AdRequest.Builder().Build();
-		bannerView.OnAdClosed +=
+		System.EventHandler<System.EventArgs> onBannerClosed = null;
+		onBannerClosed =
 			(object sender, System.EventArgs e) =>
 			{
 				bannerView.Destroy();
+				bannerView = new BannerView(bannerId, AdSize.Banner, AdPosition.Bottom);
+				bannerView.OnAdClosed += onBannerClosed;
 				bannerView.LoadAd(request);
 			};
+		bannerView.OnAdClosed += onBannerClosed;
 		bannerView.LoadAd(request);
 		// An interstitial can be shown once per load, so it is reloaded on close to have the next
 		// one ready.

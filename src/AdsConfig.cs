@@ -10,6 +10,7 @@ public class AdsConfig
     public string vungleAppId;
     public string chartboostID;
     public string chartboostSignature;
+    [SerializeField]
     IntMinMax coinPerRewardAds;
 
     public int GetRandomCoinReward()

@@ -90,13 +90,13 @@ public class MapManager : MonoBehaviour
 
     void StartGenerateObstacles()
     {
-        // Rewinds the generator to the first level; the returned list is thrown away.
-        LoadDefaultData();
         pauseGenerate = false;
         // Play after stop only unpauses the coroutine it has; only a reset clears it so a new one
         // can start.
         if (coGenerate == null)
         {
+            // A new run rewinds the generator to the first level; the returned list is thrown away.
+            LoadDefaultData();
             coGenerate =  StartCoroutine(IEGenerateObstacles());
         }
     }

@@ -54,7 +54,7 @@ public class ScrollBackground : MonoBehaviour
         float delta = Globals.instance.mapManager.GetDropSpeed() * Time.fixedDeltaTime;
         // Converted into the image's local space, then scaled to UV units by twice the image
         // height.
-        delta = image.transform.InverseTransformPoint(new Vector3(0, delta, 0)).y;
+        delta = image.transform.InverseTransformVector(new Vector3(0, delta, 0)).y;
         delta /= image.rectTransform.rect.height * 2;
         while (true)
         {
@@ -67,7 +67,7 @@ public class ScrollBackground : MonoBehaviour
                 r.y -= 10;
             }
             image.uvRect = r;
-            yield return null;
+            yield return new WaitForFixedUpdate();
         }
     }
 }

@@ -177,6 +177,7 @@ public class ShopManager : MonoBehaviour
         {
             OnDownloadedConfig(request.downloadHandler.text);
         }
+        request.Dispose();
         OnInitedRemoteConfig();
     }
 

@@ -28,6 +28,8 @@ public class SkinUnlockNoticeView : MonoBehaviour
     {
         Globals.instance.gamePlayManager.OnGameReset -= OnGameReset;
         Globals.instance.shopManager.OnSkinUnlock -= OnSkinUnlock;
+        // Disabling stops the slide's coroutine, so a later unlock may start a new one.
+        showing = false;
     }
 
     void OnGameReset()
@@ -58,12 +60,12 @@ public class SkinUnlockNoticeView : MonoBehaviour
             // With timeMoving at 0 the loop is skipped and the rect does not move.
             while (t < timeMoving)
             {
-                // Yields first, so each step applies the time elapsed before the previous frame.
+                // Yields first, then adds the frame's time, so the last step reaches the end position.
                 yield return null;
+                t += Time.deltaTime;
                 var p = t / timeMoving;
                 var y = Mathf.Lerp(yHide, yShow, p);
                 rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, y);
-                t += Time.deltaTime;
 
             }
         }
@@ -73,10 +75,10 @@ public class SkinUnlockNoticeView : MonoBehaviour
             while (t < timeMoving)
             {
                 yield return null;
+                t += Time.deltaTime;
                 var p = t / timeMoving;
                 var y = Mathf.Lerp(yShow, yHide, p);
                 rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, y);
-                t += Time.deltaTime;
 
             }
         }

@@ -85,7 +85,7 @@ public class SnapScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
     private void UpdateSnapToItem(RectTransform targetItem)
     {
-        float delta = content.position.x - targetItem.position.x;
+        float delta = content.position.x - targetItem.position.x + viewport.position.x;
         // Eases by 5 * deltaTime each frame, about 8% at 60 fps, so it converges over several
         // frames.
         delta = Mathf.Lerp(content.position.x, delta, 5f * Time.deltaTime);

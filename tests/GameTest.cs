@@ -24,6 +24,7 @@ public abstract class GameTest : IDisposable
         Vungle.noFill = Vungle.skipVideo = InterstitialAd.noFill = Chartboost.noFill = false;
         Vungle.onAdFinishedEvent = null;
         Input.mouseHeld = false;
+        Engine.frameTime = 0.02f;
         Console.SetOut(output);
     }
 

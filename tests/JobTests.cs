@@ -45,6 +45,14 @@ public class JobTests : GameTest
         Run("frames 50");
         Assert.Equal("15", Score);
         Assert.True(Map.GetChild(0).position.y < y);
+
+        // At 100 frames a second the background still scrolls by the drop speed: 2 of the screen's 10 units a second,
+        // over a UV height of two screens.
+        var background = Find<ScrollBackground>().GetComponent<RawImage>();
+        var uvY = background.uvRect.y;
+        Engine.frameTime = 0.01f;
+        Run("frames 100");
+        Assert.Equal(uvY + 0.1f, background.uvRect.y, 3);
     }
 
     [Fact]
@@ -150,12 +158,18 @@ public class JobTests : GameTest
     public void SecondChanceResumesAfterAWatchedVideoElseOpensGameOver()
     {
         Start();
-        Run("press PopupMenu.Play", "frames 160", "hit", "press PopupSecondChance.Continue");
+        Run("press PopupMenu.Play", "frames 380");
+        var played = Enumerable.Range(0, Map.childCount).Select(i => Map.GetChild(i).name).ToList();
+        Run("hit", "press PopupSecondChance.Continue");
         Assert.True(IsOpen<PopupGamePlay>());
         Assert.True(Globals.instance.mainCharacter.m_animate.gameObject.activeSelf);
         Assert.Equal(0, Map.childCount);
         Run("frames 20");
-        Assert.Equal("18", Score);
+        Assert.Equal("40", Score);
+        // The resumed run goes on to the next layout rather than one it has played.
+        Run("frames 260");
+        Assert.Equal("03/10", Level);
+        Assert.DoesNotContain(Map.GetChild(0).name, played);
 
         Run("press PopupGameOver.Play", "frames 160", "hit");
         Vungle.skipVideo = true;

@@ -119,6 +119,10 @@ public class RuleTests : GameTest
         Assert.Equal("Play 3 more games to unlock", Find<ShopDetailView>().GetComponent<UnityEngine.UI.Text>().text);
         Run("frames 200");
         Assert.Equal(0, content.GetChild(2).position.x, 2);
+
+        Find<PopupManager>().transform.parent.position = new Vector3(2, 0, 0);
+        Run("frames 200");
+        Assert.Equal(2, content.GetChild(2).position.x, 2);
     }
 
     [Fact]

@@ -116,7 +116,7 @@ namespace UnityEngine.Networking
 
 	public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
-	public class UnityWebRequest
+	public class UnityWebRequest : System.IDisposable
 	{
 		public string url, error;
 		public bool isNetworkError, isHttpError;
@@ -133,5 +133,7 @@ namespace UnityEngine.Networking
 			isNetworkError = error != null && !isHttpError;
 			return new UnityWebRequestAsyncOperation();
 		}
+
+		public void Dispose() { }
 	}
 }
