@@ -85,11 +85,11 @@ public class SnapScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEnd
 
     private void UpdateSnapToItem(RectTransform targetItem)
     {
-        float delta = content.position.x - targetItem.position.x + viewport.position.x;
+        float contentX = content.position.x - targetItem.position.x + viewport.position.x;
         // Eases by 5 * deltaTime each frame, about 8% at 60 fps, so it converges over several
         // frames.
-        delta = Mathf.Lerp(content.position.x, delta, 5f * Time.deltaTime);
-        content.position = new Vector3(delta, content.position.y, content.position.z);
+        contentX = Mathf.Lerp(content.position.x, contentX, 5f * Time.deltaTime);
+        content.position = new Vector3(contentX, content.position.y, content.position.z);
     }
 
 
@@ -112,17 +112,16 @@ public class SnapScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEnd
     }
 
     /// <summary>
-    /// Note the swapped names: viewportWidth holds the content width. Content narrower than the
-    /// viewport is centered; otherwise a gap at either edge is closed.
+    /// Content narrower than the viewport is centered; otherwise a gap at either edge is closed.
     /// </summary>
     private void CheckBounds()
     {
         float distanceOutLeft = content.offsetMin.x;
         float distanceOutRight = -content.offsetMax.x + viewport.rect.width;
-        float viewportWidth = content.rect.width;
-        float contentWidth = viewport.rect.width;
+        float contentWidth = content.rect.width;
+        float viewportWidth = viewport.rect.width;
 
-        if (viewportWidth < contentWidth)
+        if (contentWidth < viewportWidth)
         {
             MoveContentToCenter();
         }
