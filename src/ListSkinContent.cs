@@ -40,9 +40,7 @@ public class ListSkinContent : UIBehaviour
 
         for (int i = 0; i < listView.Count; i++)
         {
-            var data = (i < listData.Length);
-            
-            if (data)
+            if (i < listData.Length)
                 listView[i].Setup(listData[i]);
 
         }
