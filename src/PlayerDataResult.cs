@@ -59,6 +59,6 @@ public class PlayerDataResult : MonoBehaviour
 			levelPlay += gameOverData.level * gameOverData.gameOverCount;
 			gameOverLevelCnt += gameOverData.gameOverCount;
 		}
-		return Mathf.RoundToInt((float)levelPlay / (float)gameOverLevelCnt);
+		return Mathf.RoundToInt((float)levelPlay / gameOverLevelCnt);
 	}
 }

@@ -68,7 +68,7 @@ public class RocketObstalce : ObstacleEvent
         for(int i =0; i < count; i ++)
         {
             var obs = list[i];
-            float angle = (float)i / (float)count;
+            float angle = (float)i / count;
             angle *= 360;
             angle *= Mathf.Deg2Rad;
             var v2 = new Vector2(Mathf.Cos(angle), Mathf.Sin(angle));
