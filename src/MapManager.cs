@@ -144,7 +144,7 @@ public class MapManager : MonoBehaviour
         float distanceMoved = 0;
         bool first = true;
 
-        uint buff = 0;
+        uint steps = 0;
         while (true)
         {
             // Waiting first on every pass means paused frames cost one step and keep the scroll
@@ -156,10 +156,10 @@ public class MapManager : MonoBehaviour
 
             distanceMoved += dropSpeed * Time.fixedDeltaTime;
 
-            buff++;
-            if(buff >= 10)
+            steps++;
+            if(steps >= 10)
             {
-                buff = 0;
+                steps = 0;
                 Globals.instance.gamePlayData.AddScore(1);
             }
 

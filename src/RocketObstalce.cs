@@ -73,9 +73,9 @@ public class RocketObstalce : ObstacleEvent
             angle *= Mathf.Deg2Rad;
             var v2 = new Vector2(Mathf.Cos(angle), Mathf.Sin(angle));
 
-            var targetPos = this.targetPos + v2.normalized * 0.5f;
+            var bulletPos = targetPos + v2.normalized * 0.5f;
 
-            obs.Rb2D.position = targetPos;
+            obs.Rb2D.position = bulletPos;
             obs.Rb2D.velocity = v2 * 1.4f;
 
             obs.Rb2D.gravityScale = 1;
