@@ -184,7 +184,6 @@ public class ShopManager : MonoBehaviour
     void OnDownloadedConfig(string text)
     {
         // JsonUtility leaves fields that are absent from the text at their default values.
-        specialSkinConfig = new ShopRemoteConfig();
         specialSkinConfig = JsonUtility.FromJson<ShopRemoteConfig>(text);
     }
 
